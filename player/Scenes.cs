@@ -12,6 +12,10 @@ public static class Scenes
 	{
 		Host.Register("Start", Start);
 		Host.Register("Main", Menu);
+		Host.Register("Game", () => Game(typeof(GameController), typeof(HonneyCatchController), typeof(C_Fail),
+			"LeftUp", "RightUp", "LeftDovn", "RightDovn"));
+		Host.Register("NewGame", () => Game(typeof(NewBearGameController), typeof(NewHonneyCatchController), typeof(C_NewFail),
+			"LeftUp", "RightUp", "LeftCenter", "RightCenter", "LeftDovn", "RightDovn"));
 	}
 
 	/// <summary>
@@ -102,5 +106,92 @@ public static class Scenes
 		Add<C_MainMenu>(Make("mainMenu", 0f, 0f), "mc_Dark", Dark(), "toDown", new GameObject[] { menu, modes }, "toLeft", left, "toRight", right);
 		Audio("music", typeof(MusicController), true);
 		Audio("click", typeof(SoundController), false);
+	}
+
+	static AudioSource Sound (string name)
+	{
+		return Make(name, 0f, 0f).AddComponent<AudioSource>();
+	}
+
+	static SpriteRenderer[] Digits (string name, float y, Sprite zero, GameObject parent = null)
+	{
+		SpriteRenderer[] digits = new SpriteRenderer[3];
+		for (int i = 0; i < 3; i++) digits[i] = Draw(Make(name + i, i * 0.6f - 0.6f, y, parent), null, 11);
+		for (int i = 0; i < 3; i++) digits[i].sprite = zero;
+		return digits;
+	}
+
+	static void OnClick (GameObject go, Component target, string method)
+	{
+		go.AddComponent<UnityEngine.UI.Button>().onClick.AddListener((Action)Delegate.CreateDelegate(typeof(Action), target, method));
+	}
+
+	/// <summary>
+	/// Both game modes: the controller, its catch and fail triggers, and the chutes' tap targets in
+	/// the order of the bear's sides.
+	/// </summary>
+	static void Game (Type controller, Type catcher, Type fail, params string[] chutes)
+	{
+		MakeCamera();
+		Sprite[] numbers = new Sprite[10];
+		for (int i = 0; i < numbers.Length; i++) numbers[i] = new Sprite(i.ToString());
+		Animator[] flies = new Animator[chutes.Length];
+		for (int i = 0; i < chutes.Length; i++)
+		{
+			float x = i % 2 == 0 ? -6f : 6f;
+			float y = 3f - i / 2 * 6f / (chutes.Length / 2 - 1);
+			GameObject target = Make(chutes[i], x, y);
+			target.AddComponent<C_MoveController>();
+			Add<BoxCollider>(target, "size", new Vector3(4f, 2f, 1f));
+			flies[i] = Make("fly" + (i + 1), x * 0.6f, y + 1f).AddComponent<Animator>();
+		}
+		SpriteRenderer[] lives = new SpriteRenderer[6];
+		for (int i = 0; i < lives.Length; i++) lives[i] = Draw(Make("life" + i, i / 2 - 8f, 4.3f), i % 2 == 0 ? "heart" : "heart_lost", i % 2 == 0 ? 1 : -1);
+		Animator bear = Make("bear", 0f, -1f).AddComponent<Animator>();
+		GameObject paw = Make("paw", 0f, -1f);
+		GameObject failZone = Make("failZone", 0f, -4f);
+		Draw(failZone, null);
+		GameObject pause = Make("pause", 8f, 4f);
+		pause.tag = "menuItems";
+		pause.AddComponent<BoxCollider>();
+		Draw(pause, "pause");
+		Add<c_border>(pause, "me_side", c_border.borderSide.right, "delta", Make("pauseDelta", 7f, 4f));
+
+		GameObject honey = Make("honey", 12f, 12f);
+		honey.AddComponent<BoxCollider>();
+		Draw(honey, "honey");
+		Add<C_honey>(honey, "ma_Animator", honey.AddComponent<Animator>());
+		Add<C_HoneyFall>(honey, "m_bear", bear, "m_catch", paw, "m_fail", failZone);
+		Host.Prefab(honey);
+		GameObject bee = Make("bee", 0f, 0f);
+		Draw(bee, "bee");
+		bee.AddComponent<C_FlyMove>();
+		Host.Prefab(bee);
+
+		GameObject board = Make("board", 0f, 30f);
+		Draw(board, "board", 10);
+		Component gc = Add(Make("game", 0f, 0f), controller,
+			"mas_heads", new[] { new Sprite("head"), new Sprite("head_sad"), new Sprite("head_cry") },
+			"m_head", Draw(Make("head", 0f, 0.5f), "head", 1), "maa_fly", flies, "numders", numbers,
+			"numPos", Digits("num", 4.3f, numbers[0]), "numPos2", Digits("score", 1.5f, numbers[0], board),
+			"ms_images", lives, "m_bear", bear, "m_droppHoney", honey.GetComponent<C_honey>(), "m_board", board,
+			"fail", Sound("sndFail"), "move", Sound("sndMove"), "catchHoneu", Sound("sndCatch"), "show", Sound("sndShow"),
+			"m_fly", bee, "m_bzzz", Sound("sndBzzz"), "start", Draw(Make("start", 0f, 1f), null, 12));
+		Add(paw, catcher, "mc_gc", gc);
+		Add(failZone, fail, "mc_gc", gc);
+
+		string[] buttons = { "Resume", "f_Exit", "Restart", "f_Back", "Menu", "f_Menu" };
+		for (int i = 0; i < buttons.Length; i += 2)
+		{
+			GameObject button = Make(buttons[i], i * 1.5f - 4.5f, -1f, board);
+			Add<BoxCollider>(button, "size", new Vector3(2.5f, 1.5f, 1f));
+			Draw(button, buttons[i], 11);
+			OnClick(button, gc, buttons[i + 1]);
+		}
+		GameObject sound = Make("Sound", 4.5f, -1f, board);
+		Add<BoxCollider>(sound, "size", new Vector3(2.5f, 1.5f, 1f));
+		C_SoundCheck check = Add<C_SoundCheck>(sound, "ms_SpriteRenderer", Draw(sound, "sound_on", 11),
+			"ms_On", new Sprite("sound_on"), "ms_Off", new Sprite("sound_off"));
+		OnClick(sound, check, "f_soundCheck");
 	}
 }

@@ -76,18 +76,23 @@ public class MenuTests
 	[InlineData("Rate", "OpenURL market://details?id=com.example.bearhoney")]
 	[InlineData("Pro", "OpenURL market://details?id=com.example.bearhoney")]
 	[InlineData("Exit", "Application.Quit")]
-	[InlineData("Mod1", "Scene 2 is not in the build")]
-	[InlineData("Mod2", "Scene 3 is not in the build")]
-	public void SideAndModeButtonsOpenTheStoreQuitOrLoadTheirScene (string button, string line)
+	public void SideButtonsOpenTheStoreOrQuit (string button, string line)
 	{
 		StringWriter output = Play.Menu();
-		if (button.StartsWith("Mod"))
-		{
-			Program.Tap("Play");
-			Host.Run(2.5f);
-		}
 		Program.Tap(button);
 		Assert.Contains(line, output.ToString());
+	}
+
+	[Theory]
+	[InlineData("Mod1", "Game")]
+	[InlineData("Mod2", "NewGame")]
+	public void ModeButtonsLoadTheirGame (string button, string scene)
+	{
+		Play.Menu();
+		Program.Tap("Play");
+		Host.Run(2.5f);
+		Program.Tap(button);
+		Assert.Equal(scene, Host.Scene);
 	}
 
 	[Fact]
