@@ -52,8 +52,8 @@ public static class Program
 			Console.WriteLine(name + " is not in the scene");
 			return;
 		}
-		Vector3 p = cam == null ? new Vector3(-1f, -1f) : cam.WorldToScreenPoint(go.transform.position);
-		if (cam == null || Math.Round(p.x) < 0 || Math.Round(p.x) > cam.pixelWidth || Math.Round(p.y) < 0 || Math.Round(p.y) > cam.pixelHeight)
+		Vector3 p = cam == null ? new Vector3(-1f, 0f) : cam.WorldToScreenPoint(go.transform.position);
+		if (Math.Round(p.x) < 0 || Math.Round(p.x) > cam.pixelWidth || Math.Round(p.y) < 0 || Math.Round(p.y) > cam.pixelHeight)
 		{
 			Console.WriteLine(name + " is not on the screen");
 			return;

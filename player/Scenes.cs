@@ -113,11 +113,10 @@ public static class Scenes
 		return Make(name, 0f, 0f).AddComponent<AudioSource>();
 	}
 
-	static SpriteRenderer[] Digits (string name, float y, Sprite zero, GameObject parent = null)
+	static SpriteRenderer[] Digits (string name, float y, GameObject parent = null)
 	{
 		SpriteRenderer[] digits = new SpriteRenderer[3];
-		for (int i = 0; i < 3; i++) digits[i] = Draw(Make(name + i, i * 0.6f - 0.6f, y, parent), null, 11);
-		for (int i = 0; i < 3; i++) digits[i].sprite = zero;
+		for (int i = 0; i < 3; i++) digits[i] = Draw(Make(name + i, i * 0.6f - 0.6f, y, parent), "0", 11);
 		return digits;
 	}
 
@@ -173,7 +172,7 @@ public static class Scenes
 		Component gc = Add(Make("game", 0f, 0f), controller,
 			"mas_heads", new[] { new Sprite("head"), new Sprite("head_sad"), new Sprite("head_cry") },
 			"m_head", Draw(Make("head", 0f, 0.5f), "head", 1), "maa_fly", flies, "numders", numbers,
-			"numPos", Digits("num", 4.3f, numbers[0]), "numPos2", Digits("score", 1.5f, numbers[0], board),
+			"numPos", Digits("num", 4.3f), "numPos2", Digits("score", 1.5f, board),
 			"ms_images", lives, "m_bear", bear, "m_droppHoney", honey.GetComponent<C_honey>(), "m_board", board,
 			"fail", Sound("sndFail"), "move", Sound("sndMove"), "catchHoneu", Sound("sndCatch"), "show", Sound("sndShow"),
 			"m_fly", bee, "m_bzzz", Sound("sndBzzz"), "start", Draw(Make("start", 0f, 1f), null, 12));
