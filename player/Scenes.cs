@@ -120,11 +120,6 @@ public static class Scenes
 		return digits;
 	}
 
-	static void OnClick (GameObject go, Component target, string method)
-	{
-		go.AddComponent<UnityEngine.UI.Button>().onClick.AddListener((Action)Delegate.CreateDelegate(typeof(Action), target, method));
-	}
-
 	/// <summary>
 	/// Both game modes: the controller, its catch and fail triggers, and the chutes' tap targets in
 	/// the order of the bear's sides.
@@ -179,18 +174,15 @@ public static class Scenes
 		Add(paw, catcher, "mc_gc", gc);
 		Add(failZone, fail, "mc_gc", gc);
 
-		string[] buttons = { "Resume", "f_Exit", "Restart", "f_Back", "Menu", "f_Menu" };
+		string[] buttons = { "Resume", "f_Exit", "Restart", "f_Back", "Menu", "f_Menu", "Sound", "f_soundCheck" };
 		for (int i = 0; i < buttons.Length; i += 2)
 		{
 			GameObject button = Make(buttons[i], i * 1.5f - 4.5f, -1f, board);
 			Add<BoxCollider>(button, "size", new Vector3(2.5f, 1.5f, 1f));
-			Draw(button, buttons[i], 11);
-			OnClick(button, gc, buttons[i + 1]);
+			SpriteRenderer sr = Draw(button, buttons[i] == "Sound" ? "sound_on" : buttons[i], 11);
+			Component target = buttons[i] != "Sound" ? gc
+				: Add<C_SoundCheck>(button, "ms_SpriteRenderer", sr, "ms_On", sr.sprite, "ms_Off", new Sprite("sound_off"));
+			button.AddComponent<UnityEngine.UI.Button>().onClick.AddListener((Action)Delegate.CreateDelegate(typeof(Action), target, buttons[i + 1]));
 		}
-		GameObject sound = Make("Sound", 4.5f, -1f, board);
-		Add<BoxCollider>(sound, "size", new Vector3(2.5f, 1.5f, 1f));
-		C_SoundCheck check = Add<C_SoundCheck>(sound, "ms_SpriteRenderer", Draw(sound, "sound_on", 11),
-			"ms_On", new Sprite("sound_on"), "ms_Off", new Sprite("sound_off"));
-		OnClick(sound, check, "f_soundCheck");
 	}
 }
