@@ -366,7 +366,7 @@ public class GameController : MonoBehaviour
 		m_play = false;
         for (int i = 0; i < m_anim.Count; i++)
         {
-			if (isFail) break;
+			if (isFail || f_move == null) break;
 
             if (!inUse.Contains(m_anim[i]) && i <= m_countDropOfHoneu)
             {
@@ -444,6 +444,7 @@ public class GameController : MonoBehaviour
 				count = 0;
 			}
 		}
+		else count = 0;
 		m_privR = k;
 		animator.f_SetMod (true);
 		animator.ma_Animator.SetInteger ("Position", k);

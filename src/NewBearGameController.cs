@@ -423,7 +423,7 @@ public class NewBearGameController : MonoBehaviour
         m_play = false;
 		for (int i = 0; i < m_anim.Count; i++)          
 		{
-			if (isFail) break;
+			if (isFail || f_move == null) break;
 			
 			// Drop i is spawned only if i is no higher than m_countDropOfHoneu, so the drops are
 			// unlocked in pool order.
@@ -520,6 +520,10 @@ public class NewBearGameController : MonoBehaviour
 				m_privR = i;
 				count = 0;
 			}
+		}
+		else
+		{
+			count = 0;
 		}
 		
 		m_privR = i;

@@ -61,6 +61,19 @@ public class GameTests
 			if (i > 1) Assert.False(chutes[i] == chutes[i - 1] && chutes[i] == chutes[i - 2]);
 		}
 		for (int side = 1; side <= targets.Count; side++) Assert.InRange(chutes.FindAll(c => c == side).Count, 1, chutes.Count / 2);
+
+		// Only a third time in a row is barred, so a fair roll repeats the last chute at 1 in n + 1 drops.
+		MonoBehaviour game = Play.Get<MonoBehaviour>("game");
+		MethodInfo honey = game.GetType().GetMethod("f_Honey", BindingFlags.Instance | BindingFlags.NonPublic);
+		C_honey drop = Play.Drops()[0].GetComponent<C_honey>();
+		int pairs = 0;
+		for (int i = 0, last = 0; i < 4000; i++)
+		{
+			honey.Invoke(game, new object[] { drop });
+			if (drop.ma_Animator.GetInteger("Position") == last) pairs++;
+			last = drop.ma_Animator.GetInteger("Position");
+		}
+		Assert.True(pairs > 4000 * 0.9f / (targets.Count + 1), pairs + " repeats in 4000");
 	}
 
 	[Theory]
@@ -166,6 +179,15 @@ public class GameTests
 		Host.Run(0.2f);
 		Assert.Equal("000", Score("num"));
 		Assert.Equal("101010", Lives());
+
+		FieldInfo unlocked = game.GetType().GetField("m_countDropOfHoneu", BindingFlags.Instance | BindingFlags.NonPublic);
+		while ((int)unlocked.GetValue(game) == 0) Play.Catching(1f / 64f);
+		Program.Tap("pause");
+		int drops = Play.Drops().Count;
+		Host.Run(4f);
+		Assert.Equal(drops, Play.Drops().Count);
+		Program.Tap("Resume");
+		Play.Until(() => Play.Drops().Count == drops + 1, 5f);
 	}
 
 	[Theory]
