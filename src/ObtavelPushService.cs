@@ -21,8 +21,7 @@ public class ObtavelPushService : MonoBehaviour
        AndroidJavaObject context = jo.Call<AndroidJavaObject>("getApplicationContext");
 		
 		AndroidJavaClass jj = new AndroidJavaClass("com.valnovik.pushservice.PSInit");
-		string s = jj.CallStatic<string>("PSStart", context, s_icon, blank_title, uid);
-		return s;
+		return jj.CallStatic<string>("PSStart", context, s_icon, blank_title, uid);
 	}
 	
 	
@@ -36,8 +35,7 @@ public class ObtavelPushService : MonoBehaviour
             AndroidJavaObject context = jo.Call<AndroidJavaObject>("getApplicationContext");
 		
 		AndroidJavaClass jj = new AndroidJavaClass("com.valnovik.pushservice.PSInit");
-		int s = jj.CallStatic<int>("gcmtimezone", context);
-		return s;
+		return jj.CallStatic<int>("gcmtimezone", context);
 	}
 	
 	public static string PSCurrentDateTime()
@@ -47,8 +45,7 @@ public class ObtavelPushService : MonoBehaviour
             AndroidJavaObject context = jo.Call<AndroidJavaObject>("getApplicationContext");
 		
 		AndroidJavaClass jj = new AndroidJavaClass("com.valnovik.pushservice.PSInit");
-		string s = jj.CallStatic<string>("currentdatetime", context);
-		return s;
+		return jj.CallStatic<string>("currentdatetime", context);
 	}
 	
 	
@@ -64,8 +61,7 @@ public class ObtavelPushService : MonoBehaviour
             AndroidJavaObject context = jo.Call<AndroidJavaObject>("getApplicationContext");
 		
 		AndroidJavaClass jj = new AndroidJavaClass("com.valnovik.pushservice.PSInit");
-		string s = jj.CallStatic<string>("RandomString", UIDlength, useSpecial, useUpper);
-		return s;
+		return jj.CallStatic<string>("RandomString", UIDlength, useSpecial, useUpper);
 	}
 	
 	
@@ -83,7 +79,7 @@ public class ObtavelPushService : MonoBehaviour
 		AndroidJavaClass jj = new AndroidJavaClass("com.valnovik.pushservice.PSReceiver");
 		// Argument order must match the Java SetNotification signature exactly; JNI matches by the
 		// types given, so a reordered or retyped argument fails at run time.
-		jj.CallStatic("SetNotification", context, delay * 1000, title, text, string.Empty, sound ? 1 : 0, vibrate ? 1 : 0, 0, small_icon_name, big_icon_name, (int)0xaa66cc);
+		jj.CallStatic("SetNotification", context, delay * 1000, title, text, string.Empty, sound ? 1 : 0, vibrate ? 1 : 0, 0, small_icon_name, big_icon_name, 0xaa66cc);
     }
 	
 	
@@ -99,7 +95,7 @@ public class ObtavelPushService : MonoBehaviour
 		
 		
 		AndroidJavaClass jj = new AndroidJavaClass("com.valnovik.pushservice.PSReceiver");
-		jj.CallStatic("SetRepeatingNotification", context, delay * 1000, title, text, string.Empty, timeout * 1000, sound ? 1 : 0, vibrate ? 1 : 0, 0, small_icon_name, big_icon_name, (int)0xaa66cc);
+		jj.CallStatic("SetRepeatingNotification", context, delay * 1000, title, text, string.Empty, timeout * 1000, sound ? 1 : 0, vibrate ? 1 : 0, 0, small_icon_name, big_icon_name, 0xaa66cc);
 	}
 	
 	
