@@ -26,7 +26,7 @@ public class GameController : MonoBehaviour
     public Animator m_bear;
     public C_honey m_droppHoney;
     bool m_play;
-    float m_delteSteed;
+    float m_deltaSpeed;
     float m_speed;
     public GameObject m_board;
     List <C_honey> m_anim;
@@ -103,7 +103,7 @@ public class GameController : MonoBehaviour
     float m_k;
     int[] nextLVL;
 
-    int q;
+    int m_lvl;
 
     int m_privR;
     int count;
@@ -114,12 +114,12 @@ public class GameController : MonoBehaviour
     /// </summary>
     void Ini()
     {
-        q = 0;
+        m_lvl = 0;
         m_speed = 0.3f;
         wait = 2f;
         m_countDropOfHoneu = 0;
         iteration = 1;
-        m_delteSteed = 0.002f;
+        m_deltaSpeed = 0.002f;
         m_k = 3f;
     }
 	void Start () 
@@ -165,13 +165,13 @@ public class GameController : MonoBehaviour
     }
 	
     /// <summary>
-    /// Counts down 3,2,1,0 with one second per step, then applies q: 0 is the first start, 1 is a
+    /// Counts down 3,2,1,0 with one second per step, then applies mode: 0 is the first start, 1 is a
     /// full restart, 2 is resume after pause, or restart if the round was lost.
     /// </summary>
-    IEnumerator _Start(int q = 0)
+    IEnumerator _Start(int mode = 0)
     {
         m_go = false;
-        if (q > 0)
+        if (mode > 0)
         {
             // Moves the board away from the origin, where f_life and f_BoardMenu place it to show
             // it.
@@ -185,11 +185,11 @@ public class GameController : MonoBehaviour
 
 
         start.sprite = null;
-        if (q == 0)
+        if (mode == 0)
         {
             m_play = true;
         }
-        else if (q == 1)
+        else if (mode == 1)
         {
             Ini();
             num = new byte[3];
@@ -208,7 +208,7 @@ public class GameController : MonoBehaviour
 			m_play = true;
 			isFail = false;
         }
-        else if (q == 2)
+        else if (mode == 2)
         {
 			if (isFail) {
                 Ini();
@@ -359,7 +359,7 @@ public class GameController : MonoBehaviour
 
 	/// <summary>
 	/// Spawns each free drop whose slot is unlocked, so slot i needs m_countDropOfHoneu &gt;= i.
-	/// Each spawn shortens the wait by m_delteSteed*m_k; with the initial values 0.002*3 = 0.006s.
+	/// Each spawn shortens the wait by m_deltaSpeed*m_k; with the initial values 0.002*3 = 0.006s.
 	/// </summary>
 	IEnumerator f_DroppHoney()
 	{
@@ -372,13 +372,13 @@ public class GameController : MonoBehaviour
             {
                 print("11111111111111");
                 m_anim[i].gameObject.SetActive(true);
-                wait = wait - m_delteSteed * m_k;
+                wait = wait - m_deltaSpeed * m_k;
                 iteration++;
                 // Reaching a threshold unlocks one more slot and halves the speed. It also makes
                 // wait 1.5 times longer, which offsets the extra divisor used in the yield.
-                if (iteration % nextLVL[q] == 0 && m_countDropOfHoneu != m_anim.Count - 1)
+                if (iteration % nextLVL[m_lvl] == 0 && m_countDropOfHoneu != m_anim.Count - 1)
                 {
-                    q++;
+                    m_lvl++;
                     m_countDropOfHoneu++;
                     m_speed = m_speed - m_speed*0.5f;
                     wait = wait + wait * 0.5f;
@@ -422,7 +422,7 @@ public class GameController : MonoBehaviour
 	{
 		f_Honey (obj);
         obj.ma_Animator.speed = m_speed;
-        m_speed = m_speed + m_delteSteed;
+        m_speed = m_speed + m_deltaSpeed;
 	}
 
 	void f_Honey(C_honey animator)
@@ -513,14 +513,14 @@ public class GameController : MonoBehaviour
 		m_bzzz.Play ();
 		int k = UnityEngine.Random.Range (3, 6);
 		for (int i = 0; i < k; i++) ml_obj.Add (Instantiate (m_fly, pos, Quaternion.identity) as GameObject);
-		StartCoroutine (_gestroyGO ());
+		StartCoroutine (_destroyGO ());
 
 	}
 
 	/// <summary>
 	/// Shared list: a second call within 5s is cleared together with the first batch.
 	/// </summary>
-	IEnumerator _gestroyGO()
+	IEnumerator _destroyGO()
 	{
 		yield return new WaitForSeconds (2.5f);
 

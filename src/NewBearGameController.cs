@@ -37,7 +37,7 @@ public class NewBearGameController : MonoBehaviour
     public C_honey m_droppHoney;
 	private bool m_play;
 	
-	private float m_delteSteed;
+	private float m_deltaSpeed;
 	private float m_speed;
 
     public GameObject m_board;
@@ -110,22 +110,22 @@ public class NewBearGameController : MonoBehaviour
     private float m_k;
 
     /// <summary>
-    /// Iteration thresholds at which one more drop joins the rotation; q indexes it.
+    /// Iteration thresholds at which one more drop joins the rotation; m_lvl indexes it.
     /// </summary>
     private int[] nextLVL;
-    private int q;
+    private int m_lvl;
 	
 	/// <summary>
 	/// Resets difficulty: drop speed 0.3, spawn wait 2 s, one active drop, iteration counter 1.
 	/// </summary>
 	private void Ini()
 	{
-        q = 0;
+        m_lvl = 0;
         m_speed = 0.3f;
         wait = 2;
         m_countDropOfHoneu = 0;
         iteration = 1;
-        m_delteSteed = 0.002f;
+        m_deltaSpeed = 0.002f;
         m_k = 3.0f;
     }
 	// Use this for initialization
@@ -149,7 +149,7 @@ public class NewBearGameController : MonoBehaviour
             m_anim[i].tag = "honey";
         }
 
-        // Five randomised thresholds. q can grow at most to 4 because the extra-drop branch stops
+        // Five randomised thresholds. m_lvl can grow at most to 4 because the extra-drop branch stops
         // when all five drops are active.
         nextLVL = new int[] { Random.Range(5, 7), Random.Range(30, 40), Random.Range(65, 75), Random.Range(85, 95), Random.Range(120, 130) };
         f_move = f_Move;
@@ -158,14 +158,14 @@ public class NewBearGameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// q 0 is the first start, 1 a restart after Back, and 2 resuming from the board, or restarting
+	/// mode 0 is the first start, 1 a restart after Back, and 2 resuming from the board, or restarting
 	/// if the game was lost. A 3-2-1 countdown runs first.
 	/// </summary>
-	private IEnumerator _Start(int q = 0)
+	private IEnumerator _Start(int mode = 0)
 	{
 		m_go = false;
 		
-		if (q > 0)
+		if (mode > 0)
 		{
 			m_board.transform.position = new Vector3(0, 30, 0);
 		}
@@ -179,12 +179,12 @@ public class NewBearGameController : MonoBehaviour
 		
 		start.sprite = null;
 		
-		if (q == 0)
+		if (mode == 0)
 		{
 			m_play = true;
 		}
 		
-		else if (q == 1)
+		else if (mode == 1)
 		{
 			Ini();
 			num = new byte[3];
@@ -213,7 +213,7 @@ public class NewBearGameController : MonoBehaviour
 			isFail = false;
 		}
 		
-		else if (q == 2)
+		else if (mode == 2)
 		{
 			if (isFail)
 			{
@@ -432,14 +432,14 @@ public class NewBearGameController : MonoBehaviour
 				m_anim[i].gameObject.SetActive(true);
 				// Each spawn shortens the wait a little, for example 0.002 * 3 = 0.006 s per spawn
 				// at the start.
-				wait -= m_delteSteed * m_k;
+				wait -= m_deltaSpeed * m_k;
 	            iteration++;
 
                 // Reaching a threshold adds a drop, halves the animator speed and makes the wait
                 // 1.5 times longer, so more drops do not come faster at once.
-                if (iteration % nextLVL[q] == 0 && m_countDropOfHoneu != m_anim.Count - 1)
+                if (iteration % nextLVL[m_lvl] == 0 && m_countDropOfHoneu != m_anim.Count - 1)
 	            {
-                    q++;
+                    m_lvl++;
 	                m_countDropOfHoneu++;
 	                m_speed -= m_speed * 0.5f;
 	                wait += wait * 0.5f;
@@ -487,7 +487,7 @@ public class NewBearGameController : MonoBehaviour
     {
         f_Honey(obj);
         obj.ma_Animator.speed = m_speed;
-        m_speed += m_delteSteed;
+        m_speed += m_deltaSpeed;
     }
     
     private int m_privR;
@@ -612,14 +612,14 @@ public class NewBearGameController : MonoBehaviour
             ml_obj.Add(Instantiate(m_fly, pos, Quaternion.identity) as GameObject);
         }
 
-        StartCoroutine(_gestroyGO());
+        StartCoroutine(_destroyGO());
     }
 	
 	/// <summary>
 	/// Flies leave after 2.5 s and are destroyed 2.5 s later. A new f_Bzzz call in between adds to
 	/// the same list, so the first coroutine also takes the newer flies.
 	/// </summary>
-	IEnumerator _gestroyGO()
+	IEnumerator _destroyGO()
 	{
 		yield return new WaitForSeconds(2.5f);
         for (int i = 0; i < ml_obj.Count; i++)

@@ -9,18 +9,18 @@ public class dontdestroyonload : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		a++;
-		if (a > 2) 
+		m_count++;
+		if (m_count > 2) 
 		{
 			Destroy (gameObject);
-			a--;
+			m_count--;
 			return;
 		}
 
 		DontDestroyOnLoad(this);
 	}
 
-	static int a = 0;
+	static int m_count = 0;
 
 	void Start () {
 	
