@@ -89,7 +89,7 @@ public class NewBearGameController : MonoBehaviour
 	}
 	
 	public MusicSetings mc_music;
-	private NewBearGameController.Move f_move;
+	private Move f_move;
 	 
 	public AudioSource fail;
 	public AudioSource move;
@@ -133,8 +133,8 @@ public class NewBearGameController : MonoBehaviour
 	{
 		m_bear.SetBool("Mod", false);
 		
-		mc_music = new NewBearGameController.MusicSetings(fail, move,
-                                                          catchHoneu, show);
+		mc_music = new MusicSetings(fail, move,
+                                    catchHoneu, show);
 		m_anim = new List<C_honey>();
 		num = new byte[3];
 		
