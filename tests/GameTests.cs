@@ -181,7 +181,7 @@ public class GameTests
 		Assert.Equal("101010", Lives());
 
 		FieldInfo unlocked = game.GetType().GetField("m_countDropOfHoneu", BindingFlags.Instance | BindingFlags.NonPublic);
-		while ((int)unlocked.GetValue(game) == 0) Play.Catching(1f / 64f);
+		while ((int)unlocked.GetValue(game) == 0) Play.Catching(Host.c_Step);
 		Program.Tap("pause");
 		int drops = Play.Drops().Count;
 		Host.Run(4f);
