@@ -425,11 +425,11 @@ public class GameController : MonoBehaviour
         m_speed = m_speed + m_deltaSpeed;
 	}
 
-	void f_Honey(C_honey animator)
+	void f_Honey(C_honey honey)
 	{
 		if (f_move != null) 
 		{
-			animator.f_setanimation (true);	
+			honey.f_setanimation (true);	
 		}
         // Random.Range(1,5) yields 1..4. After two repeats of the same side, a different side is
         // forced.
@@ -446,11 +446,11 @@ public class GameController : MonoBehaviour
 		}
 		else count = 0;
 		m_privR = k;
-		animator.f_SetMod (true);
-		animator.ma_Animator.SetInteger ("Position", k);
+		honey.f_SetMod (true);
+		honey.ma_Animator.SetInteger ("Position", k);
 		// Hole animators are 0-based while k is 1..4, so k-1 is the index.
 		StartCoroutine (FlyInHol (k -1));
-		animator.ma_Animator.SetBool ("Play", true);
+		honey.ma_Animator.SetBool ("Play", true);
 
 	}
 

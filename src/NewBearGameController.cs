@@ -497,11 +497,11 @@ public class NewBearGameController : MonoBehaviour
     /// Picks a spot from 1 to 6. After the same spot comes up two more times in a row, it rerolls
     /// until the spot differs.
     /// </summary>
-    private void f_Honey(C_honey animator)
+    private void f_Honey(C_honey honey)
     {
 		if (f_move != null)
 		{
-			animator.f_setanimation(true);
+			honey.f_setanimation(true);
 		}
 		
 		int i = Random.Range(1, 7);
@@ -528,11 +528,11 @@ public class NewBearGameController : MonoBehaviour
 		
 		m_privR = i;
 		
-		animator.f_SetMod(false);
-		animator.ma_Animator.SetInteger("Position", i);
+		honey.f_SetMod(false);
+		honey.ma_Animator.SetInteger("Position", i);
 		// The fly animators are indexed from 0, while spots are numbered 1 to 6.
 		StartCoroutine(FlyInHol(i - 1));
-		animator.ma_Animator.SetBool("Play", true);
+		honey.ma_Animator.SetBool("Play", true);
     }
 
     private IEnumerator FlyInHol(int i)
